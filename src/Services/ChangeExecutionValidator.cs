@@ -90,7 +90,7 @@ public sealed class ChangeExecutionValidator : IChangeExecutionValidator
         }
 
         if (!operation.IsClearValue &&
-            operation.OperationType == ChangeOperationType.Replace &&
+            operation.OperationType == ChangeOperationType.AttributeUpdate &&
             TemplateTokenSafety.ContainsUnresolvedTemplateToken(operation.AfterValue))
         {
             status = ChangeExecutionStatus.Blocked;

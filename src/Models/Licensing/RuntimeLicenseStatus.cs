@@ -10,7 +10,7 @@ public sealed class RuntimeLicenseStatus
 
     public int? TrialDaysRemaining { get; set; }
 
-    public bool AllowsProtectedActions => State is LicenseRuntimeState.Valid or LicenseRuntimeState.TrialActive;
+    public bool AllowsProtectedActions => State is LicenseRuntimeState.Licensed or LicenseRuntimeState.TrialActive;
 
     public string Message { get; set; } = string.Empty;
 
