@@ -45,4 +45,28 @@ public sealed class ModelTests
         Assert.Equal(string.Empty, result.Message);
         Assert.Equal("mail", result.FailedAttributeName);
     }
+
+    [Theory]
+    [InlineData("Jane Doe", "jdoe", "Jane Doe -- jdoe")]
+    [InlineData(" ", "jdoe", "jdoe")]
+    [InlineData("Jane Doe", "", "Jane Doe")]
+    public void FriendlyLabelJoinsTheNamesThatAreSet(string displayName, string samAccountName, string expected)
+    {
+        var user = new DirectoryUserLookupResult { DisplayName = displayName, SamAccountName = samAccountName };
+
+        Assert.Equal(expected, user.FriendlyLabel);
+    }
+
+    [Theory]
+    [InlineData(" MAIL ", true, "jane@example.local")]
+    [InlineData("department", false, "")]
+    [InlineData("  ", false, "")]
+    public void TryGetCurrentAttributeValueMatchesTrimmedNamesIgnoringCase(string name, bool found, string expected)
+    {
+        var user = new DirectoryUserLookupResult();
+        user.CurrentAttributeValues["mail"] = "jane@example.local";
+
+        Assert.Equal(found, user.TryGetCurrentAttributeValue(name, out var value));
+        Assert.Equal(expected, value);
+    }
 }

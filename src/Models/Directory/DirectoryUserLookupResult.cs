@@ -58,7 +58,9 @@ public sealed class DirectoryUserLookupResult
             // jdoe" or just "jdoe".
             var primary = string.IsNullOrWhiteSpace(DisplayName) ? SamAccountName : DisplayName;
             // With no account name only the primary part is shown, which may itself be empty.
-            return string.IsNullOrWhiteSpace(SamAccountName) ? primary : $"{primary} -- {SamAccountName}";
+            return string.IsNullOrWhiteSpace(SamAccountName) || string.IsNullOrWhiteSpace(DisplayName)
+                ? primary
+                : $"{primary} -- {SamAccountName}";
         }
     }
 
@@ -77,8 +79,12 @@ public sealed class DirectoryUserLookupResult
     {
         value = string.Empty;
         var normalized = ldapAttributeName?.Trim() ?? string.Empty;
-        // TryGetValue resets value to default on a miss, so the empty string set above is not kept
-        // on failure.
-        return normalized.Length > 0 && CurrentAttributeValues.TryGetValue(normalized, out value!);
+        if (normalized.Length == 0 || !CurrentAttributeValues.TryGetValue(normalized, out var found))
+        {
+            return false;
+        }
+
+        value = found;
+        return true;
     }
 }
