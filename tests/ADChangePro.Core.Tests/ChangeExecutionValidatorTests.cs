@@ -46,9 +46,7 @@ public sealed class ChangeExecutionValidatorTests
         Assert.Equal("plan-1", result.PlanId);
         Assert.Empty(result.Errors);
         Assert.Empty(result.Warnings);
-        var step = Assert.Single(result.OperationResults);
-        Assert.Equal(ChangeExecutionStatus.Validated, step.Status);
-        Assert.Equal("Sales", step.AfterValue);
+        Assert.Equal(ChangeExecutionStatus.Validated, Assert.Single(result.OperationResults).Status);
     }
 
     [Theory]

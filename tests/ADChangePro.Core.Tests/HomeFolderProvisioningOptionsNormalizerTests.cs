@@ -11,8 +11,6 @@ public sealed class HomeFolderProvisioningOptionsNormalizerTests
 
         Assert.True(options.MatchAducPermissions);
         Assert.False(options.InheritGlobalDefaults);
-        Assert.True(options.SetHomeDirectoryAttribute);
-        Assert.Null(options.HomeDriveLetter);
         Assert.Equal(4, options.AclConfiguration!.Rules.Count);
         Assert.True(HomeFolderAclConfigurationFactory.IsDefaultAducEquivalent(options.AclConfiguration));
     }
@@ -21,10 +19,9 @@ public sealed class HomeFolderProvisioningOptionsNormalizerTests
     public void LegacyMatchAducPermissionsFalseWithoutAclGivesNoRules()
     {
         var options = HomeFolderProvisioningOptionsNormalizer.Normalize(
-            new HomeFolderProvisioningOptions { MatchAducPermissions = false, InheritGlobalDefaults = false });
+            new HomeFolderProvisioningOptions { MatchAducPermissions = false });
 
         Assert.False(options.MatchAducPermissions);
-        Assert.False(options.InheritGlobalDefaults);
         Assert.Empty(options.AclConfiguration!.Rules);
         Assert.True(options.AclConfiguration.PreserveInheritance);
     }

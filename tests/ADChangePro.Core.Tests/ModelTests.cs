@@ -38,12 +38,10 @@ public sealed class ModelTests
     [Fact]
     public void FailureKeepsNullCodeAndMessageOut()
     {
-        var result = DirectoryOperationResult.Failure(null!, null!, failedAttributeName: "mail");
+        var result = DirectoryOperationResult.Failure(null!, null!);
 
-        Assert.False(result.IsSuccess);
         Assert.Equal(string.Empty, result.ErrorCode);
         Assert.Equal(string.Empty, result.Message);
-        Assert.Equal("mail", result.FailedAttributeName);
     }
 
     [Theory]

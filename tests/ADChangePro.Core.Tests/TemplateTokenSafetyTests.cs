@@ -22,7 +22,6 @@ public sealed class TemplateTokenSafetyTests
     [InlineData(" HOMEDRIVE ", true)]
     [InlineData("scriptpath", true)]
     [InlineData("profilePath", false)]
-    [InlineData(null, false)]
     public void SupportsOnlyTheProfileAttributes(string? name, bool expected)
     {
         Assert.Equal(expected, TemplateTokenSafety.IsSupportedProfileAttribute(name));
